@@ -1,0 +1,48 @@
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Resources;
+using Torritix.Services.PHome.Localization.UI;
+using Xunit;
+
+namespace Torritix.Services.PHome.Localization.Tests
+{
+    public class ResourceClassTests
+    {
+        // Each row: a resource class, then pairs of property name and its exact value.
+        [Theory]
+        [InlineData(typeof(Devices), "LBL_PAGE", "Page", "ALT_EDIT_CREDENTIALS",
+            "Edits the LifeCycle Controller credentials for the  device. You can choose  to either leave the device credentials unchanged  or manually keyed in the person's name,  domain and password credentials. For information about the LifeCycle controller default credentials, the behavior of custom credentials when navigating to different pages, and more, see the Maintenance 7 administration guide.")]
+        [InlineData(typeof(Help), "LBL_OK", "OK", "LBL_CLIENT_ID", "Client ID :")]
+        [InlineData(typeof(PreferredLanguage), "ja", "日本語", "ar_sa", "العربية")]
+        public void EveryKeyResolvesThroughItsProperty(Type resourceClass, params string[] expected)
+        {
+            var properties = resourceClass.GetProperties(BindingFlags.Public | BindingFlags.Static)
+                .Where(p => p.PropertyType == typeof(string)).ToList();
+            Assert.All(properties, p => Assert.False(string.IsNullOrEmpty((string)p.GetValue(null)), p.Name));
+
+            // The .resx holds the keys that the designer reads, and no others.
+            var manager = (ResourceManager)resourceClass.GetProperty("ResourceManager").GetValue(null);
+            var entries = manager.GetResourceSet(CultureInfo.InvariantCulture, true, false).Cast<object>().Count();
+            Assert.Equal(properties.Count, entries);
+
+            for (int i = 0; i < expected.Length; i += 2)
+                Assert.Equal(expected[i + 1], (string)resourceClass.GetProperty(expected[i]).GetValue(null));
+        }
+
+        [Fact]
+        public void CultureWithoutTranslationFallsBackToNeutralStrings()
+        {
+            try
+            {
+                Help.Culture = new CultureInfo("fr-FR");
+                Assert.Equal("OK", Help.LBL_OK);
+            }
+            finally
+            {
+                Help.Culture = null;
+            }
+        }
+    }
+}
