@@ -12,6 +12,7 @@ namespace Torritix.Services.PHome.Localization.Tests
     {
         // Each row: a resource class, then pairs of property name and its exact value.
         [Theory]
+        [InlineData(typeof(CustomerCountry), "_840", "United States", "_736", "Sudan")]
         [InlineData(typeof(Devices), "LBL_PAGE", "Page", "ALT_EDIT_CREDENTIALS",
             "Edits the LifeCycle Controller credentials for the  device. You can choose  to either leave the device credentials unchanged  or manually keyed in the person's name,  domain and password credentials. For information about the LifeCycle controller default credentials, the behavior of custom credentials when navigating to different pages, and more, see the Maintenance 7 administration guide.")]
         [InlineData(typeof(Help), "LBL_OK", "OK", "LBL_CLIENT_ID", "Client ID :")]
