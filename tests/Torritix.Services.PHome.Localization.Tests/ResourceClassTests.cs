@@ -17,6 +17,7 @@ namespace Torritix.Services.PHome.Localization.Tests
             "Edits the LifeCycle Controller credentials for the  device. You can choose  to either leave the device credentials unchanged  or manually keyed in the person's name,  domain and password credentials. For information about the LifeCycle controller default credentials, the behavior of custom credentials when navigating to different pages, and more, see the Maintenance 7 administration guide.")]
         [InlineData(typeof(Help), "LBL_OK", "OK", "LBL_CLIENT_ID", "Client ID :")]
         [InlineData(typeof(PreferredLanguage), "ja", "日本語", "ar_sa", "العربية")]
+        [InlineData(typeof(Profile), "LBL_TIME_TYPE_AM", "AM", "LBL_WEEKDAY_THURS", "Thursday")]
         public void EveryKeyResolvesThroughItsProperty(Type resourceClass, params string[] expected)
         {
             var properties = resourceClass.GetProperties(BindingFlags.Public | BindingFlags.Static)
