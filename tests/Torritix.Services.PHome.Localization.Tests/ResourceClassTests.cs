@@ -3,6 +3,7 @@ using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using System.Resources;
+using Torritix.Services.PHome.Localization.Types;
 using Torritix.Services.PHome.Localization.UI;
 using Xunit;
 
@@ -15,8 +16,15 @@ namespace Torritix.Services.PHome.Localization.Tests
         [InlineData(typeof(CustomerCountry), "_840", "United States", "_736", "Sudan")]
         [InlineData(typeof(Devices), "LBL_PAGE", "Page", "ALT_EDIT_CREDENTIALS",
             "Edits the LifeCycle Controller credentials for the  device. You can choose  to either leave the device credentials unchanged  or manually keyed in the person's name,  domain and password credentials. For information about the LifeCycle controller default credentials, the behavior of custom credentials when navigating to different pages, and more, see the Maintenance 7 administration guide.")]
+        [InlineData(typeof(Error), "WINDOW_TITLE", "Error")]
+        [InlineData(typeof(ErrorConnectingServer), "LBL_PROXY_SETTINGS", "Proxy Settings")]
+        [InlineData(typeof(ErrorGeneral), "LBL_LINK_CAPTION", "Contact Support")]
         [InlineData(typeof(Help), "LBL_OK", "OK", "LBL_CLIENT_ID", "Client ID :")]
+        [InlineData(typeof(NetworkValidationErrorCodes), "Timeout", "The connection timed out.")]
         [InlineData(typeof(PreferredLanguage), "ja", "日本語", "ar_sa", "العربية")]
+        [InlineData(typeof(ProgressDetails), "SA_0", "The operation completed successfully.")]
+        [InlineData(typeof(ProgressErrorCode), "L2000_404", "The requested resource was not found (HTTP 404 Not Found).",
+            "D1000_5", "The operation failed (error code D1000_5).")]
         [InlineData(typeof(Profile), "LBL_TIME_TYPE_AM", "AM", "LBL_WEEKDAY_THURS", "Thursday")]
         public void EveryKeyResolvesThroughItsProperty(Type resourceClass, params string[] expected)
         {
