@@ -13,13 +13,19 @@ namespace Torritix.Services.PHome.Localization.Tests
     {
         // Each row: a resource class, then pairs of property name and its exact value.
         [Theory]
+        [InlineData(typeof(About), "LBL_OK", "OK")]
+        [InlineData(typeof(Cases), "LBL_PER_PAGE", "Per page")]
+        [InlineData(typeof(CommonData), "LBL_INPROGRESS", "In Progress")]
+        [InlineData(typeof(Copyright), "NHIBERNATE", "NHibernate")]
         [InlineData(typeof(CustomerCountry), "_840", "United States", "_736", "Sudan")]
         [InlineData(typeof(Devices), "LBL_PAGE", "Page", "ALT_EDIT_CREDENTIALS",
             "Edits the LifeCycle Controller credentials for the  device. You can choose  to either leave the device credentials unchanged  or manually keyed in the person's name,  domain and password credentials. For information about the LifeCycle controller default credentials, the behavior of custom credentials when navigating to different pages, and more, see the Maintenance 7 administration guide.")]
         [InlineData(typeof(Error), "WINDOW_TITLE", "Error")]
         [InlineData(typeof(ErrorConnectingServer), "LBL_PROXY_SETTINGS", "Proxy Settings")]
         [InlineData(typeof(ErrorGeneral), "LBL_LINK_CAPTION", "Contact Support")]
+        [InlineData(typeof(FirstTimeSetup), "Next", "Next")]
         [InlineData(typeof(Help), "LBL_OK", "OK", "LBL_CLIENT_ID", "Client ID :")]
+        [InlineData(typeof(Layout), "MNU_TEST_REPORT", "Test Report")]
         [InlineData(typeof(NetworkValidationErrorCodes), "Timeout", "The connection timed out.")]
         [InlineData(typeof(PreferredLanguage), "ja", "日本語", "ar_sa", "العربية")]
         [InlineData(typeof(ProgressDetails), "SA_0", "The operation completed successfully.")]
