@@ -18,6 +18,7 @@ namespace Torritix.Services.PHome.Localization.Tests
         [InlineData(typeof(CommonData), "LBL_INPROGRESS", "In Progress")]
         [InlineData(typeof(Copyright), "NHIBERNATE", "NHibernate")]
         [InlineData(typeof(CustomerCountry), "_840", "United States", "_736", "Sudan")]
+        [InlineData(typeof(DeviceGroup), "LBL_ZipPostalCode", "ZIP/Postal Code")]
         [InlineData(typeof(Devices), "LBL_PAGE", "Page", "ALT_EDIT_CREDENTIALS",
             "Edits the LifeCycle Controller credentials for the  device. You can choose  to either leave the device credentials unchanged  or manually keyed in the person's name,  domain and password credentials. For information about the LifeCycle controller default credentials, the behavior of custom credentials when navigating to different pages, and more, see the Maintenance 7 administration guide.")]
         [InlineData(typeof(Error), "WINDOW_TITLE", "Error")]
@@ -32,6 +33,9 @@ namespace Torritix.Services.PHome.Localization.Tests
         [InlineData(typeof(ProgressErrorCode), "L2000_404", "The requested resource was not found (HTTP 404 Not Found).",
             "D1000_5", "The operation failed (error code D1000_5).")]
         [InlineData(typeof(Profile), "LBL_TIME_TYPE_AM", "AM", "LBL_WEEKDAY_THURS", "Thursday")]
+        [InlineData(typeof(ProfileNotifier), "LBL_GO_TO_SETTINGS", "Go to Settings")]
+        [InlineData(typeof(TestReport), "BTN_TEST_CONNECTIVITY", "Test Connectivity")]
+        [InlineData(typeof(TroubleshootingCredentails), "BTN_YES", "Yes")]
         public void EveryKeyResolvesThroughItsProperty(Type resourceClass, params string[] expected)
         {
             var properties = resourceClass.GetProperties(BindingFlags.Public | BindingFlags.Static)
